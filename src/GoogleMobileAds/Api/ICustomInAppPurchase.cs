@@ -1,0 +1,15 @@
+namespace GoogleMobileAds.Api
+{
+    public interface ICustomInAppPurchase
+    {
+        string ProductId
+        {
+            get;
+        }
+
+        /// <summary>
+        /// Reports the outcome for ProductId as a PurchaseResolutionType value.
+        /// </summary>
+        void RecordResolution(PurchaseResolutionType resolution);
+    }
+}

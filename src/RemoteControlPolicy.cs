@@ -1,0 +1,90 @@
+using UnityEngine;
+
+public class RemoteControlPolicy : MonoBehaviour {
+    public GameObject BtPrivacy;
+    public GameObject PopUpPolicy_destroy;
+    public GameObject PopUpPolicy2_dontDestroy;
+    LoadRemotePolicy RemoteCtrl;
+    TestConnect TestConnect;
+    void Awake()
+    {
+        // Requires an object named LoadAdsApp that carries both LoadRemotePolicy and TestConnect.
+        // Every later step reads them.
+        if (GameObject.Find("LoadAdsApp") != null)
+        {
+            RemoteCtrl = GameObject.Find("LoadAdsApp").GetComponent<LoadRemotePolicy>();
+            TestConnect=GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
+        }
+
+        // Casts the enum to int, where 0 is Off and 1 is On.
+        if ((int)RemoteCtrl.BtPrivacyShow == 0)
+        {
+            BtPrivacy.SetActive(false);
+        }
+        else
+        {
+            BtPrivacy.SetActive(true);
+        }
+        if ((int)RemoteCtrl.PolicyShow == 0)
+        {
+            if (PopUpPolicy_destroy != null)
+            {
+                PopUpPolicy_destroy.SetActive(false);
+            }
+        }
+        else
+        {
+            if (PopUpPolicy_destroy != null)
+            {
+                PopUpPolicy_destroy.SetActive(true);
+            }
+        }
+
+    }
+	// Use this for initialization
+	void Start () {
+
+	}
+    void ShowPopup() {
+        PopUpPolicy2_dontDestroy.SetActive(true);
+    }
+	/// <summary>
+	/// Runs every frame, so the button tracks later changes in connection state and remote
+	/// settings, not just the state at Awake.
+	/// </summary>
+	private void Update () {
+        CheckConnect();
+        CheckBtPrivacy();
+
+    }
+    private void CheckConnect() {
+        // Hides the button if either connection check fails.
+        if (!TestConnect.InternetConnect() || !TestConnect.Connected)
+        {
+            if (BtPrivacy.activeInHierarchy == true)
+            {
+                BtPrivacy.SetActive(false);
+            }
+        }
+    }
+    private void CheckBtPrivacy() {
+
+        // The remote setting is applied to the button only while connected. Otherwise CheckConnect
+        // keeps it hidden.
+        if (TestConnect.Connected)
+        {
+            if (RemoteCtrl.BtPrivacyShow == LoadRemotePolicy.ParentsControl.On)
+            {
+                if (!BtPrivacy.activeInHierarchy)
+                    BtPrivacy.SetActive(true);
+            }
+
+
+            if ((int)RemoteCtrl.BtPrivacyShow == 0)
+            {
+                if (BtPrivacy.activeInHierarchy)
+                    BtPrivacy.SetActive(false);
+            }
+        }
+    }
+}
