@@ -7,15 +7,15 @@ public class Admob : MonoBehaviour {
 		DontDestroyOnLoad(gameObject);
 	}
 	/// <summary>
-	/// These calls are empty, so callers get no advert.
+	/// These calls hand on to MyAdsManager.
 	/// </summary>
 	public static void showInterBanner(){
-		
+		MyAdsManager.ShowInterStitial();
 	}
 	public static void showBanner(){
-		
+		MyAdsManager.ShowBanner();
 	}
 	public static void hideBanner(){
-		
+		MyAdsManager.HideBanner();
 	}
 }

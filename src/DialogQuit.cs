@@ -161,5 +161,6 @@ public class DialogQuit : MonoBehaviour
 
     public void OtherGame()
     {
+        MyAdsManager.ShowMoreGame();
     }
 }

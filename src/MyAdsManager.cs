@@ -95,6 +95,7 @@ public class MyAdsManager : MonoBehaviour
 				if(numAdsShow<4 && interstitial.IsLoaded()){
 
 
+						numAdsShow++;
 						interstitial.Show ();
 		}
 		#endif

@@ -4,6 +4,7 @@ using System.Collections;
 public class TestConnect : MonoBehaviour 
 {	
 	public bool Connected;	
+	public string LinkServer = "http://google.com";
 	
 	bool Tested;
 	void Start()
@@ -25,7 +26,7 @@ public class TestConnect : MonoBehaviour
 	/// </summary>
 	IEnumerator checkInternetConnection()
 	{
-	   WWW www = new WWW("http://google.com");
+	   WWW www = new WWW(LinkServer);
 	   yield return www;
 	   if (www.error == null)
 	   {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class item_return_sprite : MonoBehaviour
+public class item_return_sprite : itemPress
 {
 	 private SpriteRenderer render;
 	 public GameObject carry;
@@ -13,6 +13,11 @@ public class item_return_sprite : MonoBehaviour
 	}
 	
 	void OnMouseDown()
+	{
+		sendCarry();
+	}
+
+	public override void OnPressed()
 	{
 		sendCarry();
 	}
