@@ -20,12 +20,14 @@ public abstract class GameTest
 		Set(typeof(MyAdsManager), "numAdsShow", 0);
 	}
 
-	protected static void Set(object target, string field, object value)
+	static FieldInfo FieldOf(object target, string name)
 	{
-		var type = target as Type ?? target.GetType();
-		for (; type.GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic) == null; type = type.BaseType) { }
-		type.GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target is Type ? null : target, value);
+		var flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+		for (var type = target as Type ?? target.GetType(); ; type = type.BaseType)
+			if (type.GetField(name, flags) is FieldInfo f) return f;
 	}
+	protected static void Set(object target, string field, object value) => FieldOf(target, field).SetValue(target is Type ? null : target, value);
+	protected static object Get(object target, string field) => FieldOf(target, field).GetValue(target is Type ? null : target);
 
 	// A file:// address that answers with the given text.
 	protected static string Served(string text)
