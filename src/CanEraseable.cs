@@ -199,10 +199,10 @@ public abstract class CanEraseable : MonoBehaviour {
 		int h = eraseTex.height / 5;
 		isFill = true;
 		for (int x = w / 2 ; x < eraseTex.width; x += w) {
-			// Nearly transparent samples are skipped. Every other sample must equal coverTex
-			// exactly.
+			// Samples where the cover is nearly transparent are skipped. Every other sample must
+			// equal coverTex exactly.
 			for (int y = h /2 ; y < eraseTex.height; y += h) {
-				if (eraseTex.GetPixel (x, y).a > 0.01f) {
+				if (coverTex.GetPixel (x, y).a > 0.01f) {
 					if (eraseTex.GetPixel(x,y) != coverTex.GetPixel(x,y)) {
 						isFill = false;
 						return false;

@@ -178,7 +178,7 @@ public class DialogTests : GameTest
 			(press.timeEff, press.EnableCallback, press.OJCallback, press.MessageCallback) = (0.2f, true, popup, "ClosePopup");
 		});
 		StandIn.Tap(Vector3.zero);
-		StandIn.Play(0.18f);
+		StandIn.Play(0.2f);
 		Assert.Equal(0.8f, button.transform.localScale.x, 2);
 		Assert.True(popup.activeSelf);
 		StandIn.Play(0.25f);

@@ -94,9 +94,9 @@ namespace UnityEngine
 			Time.now += Time.deltaTime;
 			Input.down = keys;
 			keys = new HashSet<KeyCode>();
+			foreach (var m in Scripts().Where(m => !m.started)) if (Live(m)) { m.started = true; Call(m, "Start"); }
 			Triggers();
 			Mouse();
-			foreach (var m in Scripts().Where(m => !m.started)) if (Live(m)) { m.started = true; Call(m, "Start"); }
 			foreach (var m in Scripts().Where(m => m.started)) if (Live(m)) Call(m, "Update");
 			foreach (var i in invokes.Where(i => i.due <= Time.now).ToList())
 			{
