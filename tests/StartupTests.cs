@@ -235,6 +235,15 @@ public class StartupTests : GameTest
 	}
 
 	[Fact]
+	public void PromoSlotsWrapToTheFirstOnceFull()
+	{
+		AppInAppGetter.SetLengthGameZoneAC(2);
+		foreach (string id in new[] { "a", "b", "c" }) AppInAppGetter.PushGame_ZoneAC(id, null);
+		Assert.Equal(new[] { "c", "b" }, AppInAppGetter.games_zoneAC.Select(g => g.GetLink()));
+		Assert.Equal("c", AppInAppGetter.GetGame_ZoneAC().GetLink());
+	}
+
+	[Fact]
 	public void ZoneBTilesInTheQuitDialogShowAStoredQuarterAndOpenIt()
 	{
 		GameObject dialog = null;
