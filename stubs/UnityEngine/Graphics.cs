@@ -192,7 +192,7 @@ namespace UnityEngine.UI
 {
 	public class GraphicRaycaster : Behaviour
 	{
-		public enum BlockingObjects { None, TwoD, ThreeD, All }
+		public enum BlockingObjects { None, All = 3 }
 		public BlockingObjects blockingObjects;
 	}
 }

@@ -17,7 +17,7 @@ namespace UnityEngine
 		internal static float now;
 	}
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public static class Input
 	{
@@ -26,7 +26,7 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork = 2 }
 
 	public static class Application
 	{
@@ -63,7 +63,7 @@ namespace UnityEngine
 			if (url.StartsWith("file://")) return File.ReadAllBytes(new Uri(url).LocalPath);
 			return await client.GetByteArrayAsync(url);
 		}
-		public bool isDone => fetch.IsCompleted;
+		internal bool isDone => fetch.IsCompleted;
 		public string error => fetch.IsFaulted ? fetch.Exception.InnerException.Message : null;
 		public string text => Encoding.UTF8.GetString(fetch.Result);
 		public Texture2D texture => Texture2D.Decode(fetch.Result);
