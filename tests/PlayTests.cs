@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -159,16 +158,12 @@ public class PlayTests : GameTest
 		var items = Tray();
 		Assert.Equal(new Vector3(-6f, 0.5f, 0f), items[0].transform.position);
 		Assert.Equal(new Vector3(-6f, -0.7f, 0f), items[1].transform.position);
-		Assert.Equal((-0.6f, 0.6f), ((float)Get(GameObject.Find("container").GetComponent<GMContainer_Scroll_Type_One>(), "minBox"), (float)Get(GameObject.Find("container").GetComponent<GMContainer_Scroll_Type_One>(), "maxBox")), new FloatPair());
+		var scroll = GameObject.Find("container").GetComponent<GMContainer_Scroll_Type_One>();
+		Assert.Equal(-0.6f, (float)Get(scroll, "minBox"), 4);
+		Assert.Equal(0.6f, (float)Get(scroll, "maxBox"), 4);
 		StandIn.Tap(new Vector3(-6f, -0.7f, 0f));
 		StandIn.Play(1.5f);
 		Assert.Equal("eyes1", Slot("mat").sprite.name);
-	}
-
-	class FloatPair : IEqualityComparer<(float, float)>
-	{
-		public bool Equals((float, float) a, (float, float) b) => System.Math.Abs(a.Item1 - b.Item1) < 1e-4 && System.Math.Abs(a.Item2 - b.Item2) < 1e-4;
-		public int GetHashCode((float, float) a) => 0;
 	}
 
 	[Fact]
@@ -180,8 +175,7 @@ public class PlayTests : GameTest
 		// 0.12 dragged, twice the pointer, and 0.15 flung in the release's frame.
 		Assert.Equal(0.27f, kind.position.y, 3);
 		StandIn.Play(0.06f);
-		float flung = kind.position.y;
-		Assert.True(flung > 0.3f);
+		Assert.True(kind.position.y > 0.3f);
 		StandIn.Play(1f);
 		Assert.True(kind.position.y > 0.6f && kind.position.y < 1f);
 		Assert.Null(GameObject.Find("Carry"));
