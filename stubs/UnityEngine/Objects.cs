@@ -27,7 +27,7 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t = 0f) => StandIn.Destroy(obj, t);
 		public static void DontDestroyOnLoad(Object obj)
 		{
-			Transform t = obj is GameObject g ? g.transform : ((Component)obj).transform;
+			Transform t = ((GameObject)obj).transform;
 			while (t.parent != null) t = t.parent;
 			t.gameObject.keep = true;
 		}
