@@ -90,6 +90,7 @@ GameObject canvasPause;
 
 						CancelInvoke();
 						MyAdsManager.ShowInterStitial();
+						Next();
 						
 
 					}else{

@@ -66,7 +66,7 @@ public class DialogTests : GameTest
 	[Theory]
 	[InlineData("QuitGame", "Quit")]
 	[InlineData("ContinueGame", "banner shown")]
-	[InlineData("MoreGame", "OpenURL market://details?id=com.drabebex.GardeningClothesWashing")]
+	[InlineData("MoreGame", null)]
 	[InlineData("OtherGame", "OpenURL market://search?q=pub:Sample+Games")]
 	public void QuitDialogButtonsSendTheirMessage(string message, string said)
 	{
@@ -81,7 +81,7 @@ public class DialogTests : GameTest
 		StandIn.Frame();
 		full.showQuitDialog();
 		StandIn.Tap(new Vector3(4f, -2f, 0f));
-		Assert.True(Said(said));
+		Assert.True(Said(said ?? "OpenURL market://details?id=" + DialogQuit.myURL));
 		Assert.Equal(message != "ContinueGame", full.DialogQuit.activeSelf);
 	}
 

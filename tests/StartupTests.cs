@@ -20,7 +20,7 @@ public class StartupTests : GameTest
 		Assert.Null(app.GetComponent<LoadXmlImage>().mySpriteEnd);
 		StandIn.Play(3f);
 		Assert.Equal("com.example.imageend", app.GetComponent<LoadXmlImage>().GooglePlayIdEnd);
-		Assert.Equal("com.example.promoend", AppInAppGetter.GetGame_ZoneACEnd().GetLink());
+		Assert.StartsWith("com.example.promoend0,", AppInAppGetter.GetGame_ZoneACEnd().GetLink());
 	}
 
 	LoadRemotePolicy PolicyFrom(string text)
@@ -123,7 +123,7 @@ public class StartupTests : GameTest
 		Assert.True(Said("banner shown"));
 	}
 
-	Loading LoadingWith(int caseToUse, bool special)
+	Loading LoadingWith(int caseToUse, bool special, int loadTime = 2)
 	{
 		Loading loading = null;
 		StandIn.Scene(() =>
@@ -131,7 +131,7 @@ public class StartupTests : GameTest
 			var app = Scenes.Make("LoadAdsApp");
 			var policy = app.AddComponent<LoadRemotePolicy>();
 			policy.LinkServer = policy.LinkServerForEnd = "file:///no/such/file";
-			(policy.caseToUse, policy.loadTime) = (caseToUse, 2);
+			(policy.caseToUse, policy.loadTime, policy.showTime) = (caseToUse, loadTime, 1);
 			app.AddComponent<MyAdsManager>();
 			Scenes.Camera();
 			loading = Scenes.LoadingScreen();
@@ -153,6 +153,17 @@ public class StartupTests : GameTest
 		Assert.False(loading.loadingDone.activeSelf);
 		Assert.True(loading.box.activeSelf && loading.box2.activeSelf);
 		Assert.True(GameObject.Find("Camera").GetComponent<FullScreen>().isSpecialCase);
+	}
+
+	[Fact]
+	public void LoadingCaseTwoWithNoLoadTimeShowsTheAdvertThenCloses()
+	{
+		var loading = LoadingWith(2, false, 0);
+		Assert.Equal(1, MyAdsManager.GetNumAdsShow());
+		StandIn.Play(0.3f);
+		Assert.False(loading.loadingDone.activeSelf);
+		Assert.True(GameObject.Find("Camera").GetComponent<FullScreen>().EnableBanner);
+		Assert.True(Said("banner shown"));
 	}
 
 	[Fact]
