@@ -38,9 +38,8 @@ public class AppInAppAds : MonoBehaviour
 	
 	void Update()
 	{			
-		// Awake fills Connect only when LoadAdsApp exists, so without that object this throws
-		// every frame.
-		if(Connect.Connected == false && render.sprite != null)
+		// Awake fills Connect only when LoadAdsApp exists; without that object the tile is offline.
+		if((Connect == null || Connect.Connected == false) && render.sprite != null)
 		{			
 			render.sprite = null;
 			myColl.enabled = false;	
@@ -81,7 +80,7 @@ public class AppInAppAds : MonoBehaviour
 			
 			// A missing entry or an empty link shows nothing and leaves the previous tile as it
 			// was.
-			if(Connect.Connected == true && getLink != null && getLink != string.Empty && getImg != null )
+			if(Connect != null && Connect.Connected == true && getLink != null && getLink != string.Empty && getImg != null )
 			{	
 				renderBG.enabled =  true;	
 						numberToshow++;

@@ -57,6 +57,7 @@ public class AppInAppGetter : MonoBehaviour
 		{
 			CountGameIDPush_ZoneAC = 0;
 			games_zoneAC[CountGameIDPush_ZoneAC] = new GameInit(IdApp, imgAds);
+			CountGameIDPush_ZoneAC++;
 		}	
 	}
 	public static void PushGame_ZoneACEnd(string IdApp, Sprite imgAds)
@@ -70,13 +71,18 @@ public class AppInAppGetter : MonoBehaviour
 		{
 			CountGameIDPush_ZoneACEnd = 0;
 			games_zoneACEnd[CountGameIDPush_ZoneACEnd] = new GameInit(IdApp, imgAds);
+			CountGameIDPush_ZoneACEnd++;
 		}	
 	}
 	/// <summary>
-	/// Always slot 0; throws if SetLengthGameZoneACEnd was never called.
+	/// Always slot 0; null until SetLengthGameZoneACEnd was called.
 	/// </summary>
 	public static GameInit GetGame_ZoneACEnd()
 	{
+		if(LengthZoneACEnd == 0)
+		{
+			return null;
+		}
 		return games_zoneACEnd[0];
 	}
 	
@@ -91,6 +97,7 @@ public class AppInAppGetter : MonoBehaviour
 		{
 			CountGameIDPush_ZoneB = 0;
 			games_zoneB[CountGameIDPush_ZoneB] = new GameInit(IdApp, imgAds);
+			CountGameIDPush_ZoneB++;
 		}	
 	}
 	public static GameInit GetGame_ZoneAC()

@@ -86,10 +86,9 @@ public class LoadAdsInApp_ZoneB : MonoBehaviour
 			mSprites[0] =  Sprite.Create (tex, new Rect(0, tex.height / 2, tex.width / 2, tex.height / 2), new Vector2(0.5f,0.5f));
 			mSprites[1] =  Sprite.Create (tex, new Rect(tex.width / 2, tex.height / 2, tex.width / 2, tex.height / 2), new Vector2(0.5f,0.5f));
 			
+			// Only a cut image is stored; on error nothing is, and the tiles find no entry.
+			setImage();
 		} 					
-		
-		// Runs even on error, when mSprites may still be null.
-		setImage();
 	}		
 	
 	void setImage()

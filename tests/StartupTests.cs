@@ -246,6 +246,27 @@ public class StartupTests : GameTest
 	}
 
 	[Fact]
+	public void PromoTilesWithoutLoadAdsAppStayEmpty()
+	{
+		AppInAppGetter.SetLengthGameZoneAC(1);
+		AppInAppGetter.PushGame_ZoneAC("a,b,c,d", Scenes.Blank());
+		GameObject tile = null;
+		StandIn.Scene(() =>
+		{
+			foreach (var first in new[] { true, false })
+			{
+				tile = Sprited("tile");
+				var ads = tile.AddComponent<AppInAppAds>();
+				ads.isFirst = first;
+				ads.renderBG = Scenes.Make("bg").AddComponent<SpriteRenderer>();
+			}
+		});
+		StandIn.Play(1.5f);
+		Assert.Null(tile.GetComponent<SpriteRenderer>().sprite);
+		Assert.DoesNotContain(StandIn.log, l => l.StartsWith("Exception"));
+	}
+
+	[Fact]
 	public void PromoSlotsWrapToTheFirstOnceFull()
 	{
 		AppInAppGetter.SetLengthGameZoneAC(2);
@@ -291,6 +312,24 @@ public class StartupTests : GameTest
 		Assert.True(quit.bg2.activeSelf && quit.no2.activeSelf);
 		Assert.False(quit.bg1.activeSelf || quit.rateButt.activeSelf);
 		Assert.Equal(connected, quit.img1.activeSelf);
+	}
+
+	[Fact]
+	public void AZoneBImageThatFailsStoresNothingAndTheDialogTakesItsOfflineLayout()
+	{
+		GameObject dialog = null;
+		StandIn.Scene(() =>
+		{
+			var app = Scenes.Make("LoadAdsApp");
+			app.AddComponent<TestConnect>().Connected = true;
+			app.AddComponent<LoadAdsInApp_ZoneB>().LinkServer = Served("<?xml version=\"1.0\"?><zoneb><ids>a,b,c,d</ids><image>file:///no/such/file.png</image></zoneb>");
+			dialog = Scenes.QuitDialog();
+		});
+		StandIn.Play(0.5f);
+		dialog.SetActive(true);
+		Assert.Null(AppInAppGetter.GetGame_ZoneB());
+		Assert.True(dialog.GetComponent<DialogQuit>().bg2.activeSelf);
+		Assert.DoesNotContain(StandIn.log, l => l.StartsWith("Exception"));
 	}
 
 	GameObject XmlImageWith(bool connected, Sprite first, Sprite end, bool isFirst)
