@@ -102,6 +102,7 @@ public class MyAdsManager : MonoBehaviour
 	}
 	public void HandleInterstitialClosed(object sender, EventArgs args)
     {
+		interstitial.Destroy();
         interstitial= new InterstitialAd(INTERSTITITALID);
 		interstitial.OnAdClosed += HandleInterstitialClosed;
         AdRequest request = new AdRequest.Builder().Build();

@@ -35,6 +35,7 @@ public class Share : MonoBehaviour
 
         // convert texture to PNG
         byte[] dataToSave = screenTexture.EncodeToPNG();
+        Destroy(screenTexture);
 
         // save the image
         string destination = Path.Combine(Application.persistentDataPath,

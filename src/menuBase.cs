@@ -25,6 +25,7 @@ public class menuBase : MonoBehaviour {
         else
         {
             Destroy(this.gameObject);
+            return;
         }
         getMenu();
     }

@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads plugin's missing types: a plain ad stand-in that shows no
 // advert. The banner keeps whether it is shown; an interstitial is loaded after LoadAd, and Show
-// counts it shown and closes it, raising OnAdClosed.
+// counts it shown and closes it, raising OnAdClosed; Destroy unloads it and drops its handlers.
 using System;
 using UnityEngine;
 
@@ -52,6 +52,11 @@ namespace GoogleMobileAds.Api
 			loaded = false;
 			Debug.Log("interstitial shown");
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
+		}
+		public void Destroy()
+		{
+			loaded = false;
+			OnAdClosed = null;
 		}
 	}
 }

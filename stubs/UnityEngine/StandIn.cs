@@ -185,7 +185,11 @@ namespace UnityEngine
 				Bury(g, true);
 				return;
 			}
-			var c = (Component)obj;
+			if (!(obj is Component c))
+			{
+				obj.destroyed = true;
+				return;
+			}
 			if (c is MonoBehaviour m && m.awake)
 			{
 				if (m.enabled && m.gameObject.activeInHierarchy) Call(m, "OnDisable");
