@@ -8,12 +8,18 @@ public class RemoteControlPolicy : MonoBehaviour {
     TestConnect TestConnect;
     void Awake()
     {
-        // Requires an object named LoadAdsApp that carries both LoadRemotePolicy and TestConnect.
-        // Every later step reads them.
+        // Reads the remote flags and the connection from LoadAdsApp's LoadRemotePolicy and
+        // TestConnect. Without that object the button stays hidden and nothing later runs.
         if (GameObject.Find("LoadAdsApp") != null)
         {
             RemoteCtrl = GameObject.Find("LoadAdsApp").GetComponent<LoadRemotePolicy>();
             TestConnect=GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
+        }
+        else
+        {
+            BtPrivacy.SetActive(false);
+            enabled = false;
+            return;
         }
 
         // Casts the enum to int, where 0 is Off and 1 is On.

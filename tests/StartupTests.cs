@@ -99,6 +99,16 @@ public class StartupTests : GameTest
 	}
 
 	[Fact]
+	public void PrivacyButtonHidesWithoutLoadAdsApp()
+	{
+		GameObject button = null;
+		StandIn.Scene(() => Scenes.Make("Policy").AddComponent<RemoteControlPolicy>().BtPrivacy = button = Scenes.Make("BtPrivacy"));
+		StandIn.Frame();
+		Assert.False(button.activeSelf);
+		Assert.DoesNotContain(StandIn.log, l => l.StartsWith("Exception"));
+	}
+
+	[Fact]
 	public void LoadingRunsCaseTwoWithTheRemoteTimes()
 	{
 		StandIn.Scene(() => Scenes.LoadAdsApp(Scenes.Serve()));
