@@ -73,10 +73,8 @@ public class DialogQuit : MonoBehaviour
 
             // img1 and img2 were activated just above, before ShowAds is called on their
             // components.
-            AppInAppAdsZoneB a = (AppInAppAdsZoneB)img1.GetComponent(typeof(AppInAppAdsZoneB));
-            a.ShowAds();
-            AppInAppAdsZoneB b = (AppInAppAdsZoneB)img2.GetComponent(typeof(AppInAppAdsZoneB));
-            b.ShowAds();
+            img1.GetComponent<AppInAppAdsZoneB>().ShowAds();
+            img2.GetComponent<AppInAppAdsZoneB>().ShowAds();
         }
         else
         {
@@ -92,13 +90,11 @@ public class DialogQuit : MonoBehaviour
             // hidden below.
             if (img1.activeSelf)
             {
-                AppInAppAdsZoneB c = (AppInAppAdsZoneB)img1.GetComponent(typeof(AppInAppAdsZoneB));
-                c.disableShit();
+                img1.GetComponent<AppInAppAdsZoneB>().disableShit();
             }
             if (img2.activeSelf)
             {
-                AppInAppAdsZoneB d = (AppInAppAdsZoneB)img2.GetComponent(typeof(AppInAppAdsZoneB));
-                d.disableShit();
+                img2.GetComponent<AppInAppAdsZoneB>().disableShit();
             }
             img1.SetActive(false);
             img2.SetActive(false);

@@ -22,8 +22,7 @@ public class RemoteControlPolicy : MonoBehaviour {
             return;
         }
 
-        // Casts the enum to int, where 0 is Off and 1 is On.
-        if ((int)RemoteCtrl.BtPrivacyShow == 0)
+        if (RemoteCtrl.BtPrivacyShow == LoadRemotePolicy.ParentsControl.Off)
         {
             BtPrivacy.SetActive(false);
         }
@@ -31,7 +30,7 @@ public class RemoteControlPolicy : MonoBehaviour {
         {
             BtPrivacy.SetActive(true);
         }
-        if ((int)RemoteCtrl.PolicyShow == 0)
+        if (RemoteCtrl.PolicyShow == LoadRemotePolicy.PolicyControl.Off)
         {
             if (PopUpPolicy_destroy != null)
             {
@@ -86,7 +85,7 @@ public class RemoteControlPolicy : MonoBehaviour {
             }
 
 
-            if ((int)RemoteCtrl.BtPrivacyShow == 0)
+            if (RemoteCtrl.BtPrivacyShow == LoadRemotePolicy.ParentsControl.Off)
             {
                 if (BtPrivacy.activeInHierarchy)
                     BtPrivacy.SetActive(false);
