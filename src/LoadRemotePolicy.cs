@@ -62,12 +62,12 @@ public class LoadRemotePolicy : MonoBehaviour
         // Expects "key=value" fields split by "|". It needs at least four fields, each containing
         // "=", or indexing throws. [1] takes the text between the first and second "=".
         string[] word = data.Split(new string[] { "|" }, System.StringSplitOptions.None);
-        string[] BtPrivacyCtrl = word[2].Split(new string[] { "=" }, System.StringSplitOptions.None);
-        string[] policyControl = word[3].Split(new string[] { "=" }, System.StringSplitOptions.None);
-        GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().ParseDataServerEnd(policyControl[1], BtPrivacyCtrl[1]);
-        string[] Case = word[0].Split(new string[] { "=" }, System.StringSplitOptions.None);
-        string[] KeepShowAndStopPolicy = word[1].Split(new string[] { "=" }, System.StringSplitOptions.None);
-        GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServerEnd(Case[1], KeepShowAndStopPolicy[1]);
+        string[] urlNcnasfile = word[2].Split(new string[] { "=" }, System.StringSplitOptions.None);
+        string[] isOnNcnasfile = word[3].Split(new string[] { "=" }, System.StringSplitOptions.None);
+        GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().ParseDataServerEnd(isOnNcnasfile[1], urlNcnasfile[1]);
+        string[] idsInappAds = word[0].Split(new string[] { "=" }, System.StringSplitOptions.None);
+        string[] urlInappAds = word[1].Split(new string[] { "=" }, System.StringSplitOptions.None);
+        GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServerEnd(idsInappAds[1], urlInappAds[1]);
     }
     #endregion
 
@@ -89,8 +89,8 @@ public class LoadRemotePolicy : MonoBehaviour
     void ParseDataServer(string data)
     {
         // Field order: [0] privacy button, [1] policy, [2] case, [3] load time, [4] show time, [5]
-        // and [6] in-app ads flag and URL, [7] and [8] Ncnasfile URL and flag. Nine fields are
-        // required.
+        // and [6] in-app ads ids and image URL, [7] and [8] Ncnasfile URL and flag. Nine fields
+        // are required.
         string[] word = data.Split(new string[] { "|" }, System.StringSplitOptions.None);
         string[] BtPrivacyCtrl = word[0].Split(new string[] { "=" }, System.StringSplitOptions.None);
         string[] policyControl = word[1].Split(new string[] { "=" }, System.StringSplitOptions.None);
@@ -111,9 +111,9 @@ public class LoadRemotePolicy : MonoBehaviour
 
 
 
-        string[] isOnInappads = word[5].Split(new string[] { "=" }, System.StringSplitOptions.None);
+        string[] idsInappAds = word[5].Split(new string[] { "=" }, System.StringSplitOptions.None);
         string[] urlInappAds = word[6].Split(new string[] { "=" }, System.StringSplitOptions.None);
-        GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServer(isOnInappads[1], urlInappAds[1]);
+        GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServer(idsInappAds[1], urlInappAds[1]);
        
         // Exact, case-sensitive match: only "on" enables it, while "On" or "on " gives Off.
         if (BtPrivacyCtrl[1].Equals(sOn))
