@@ -87,29 +87,29 @@ public class AppInAppAds : MonoBehaviour
 						// Cycles 1..4; with a 256x256 image each tile is 128x128.
 						if(numberToshow == 5)
 							numberToshow = 1;
-						Texture2D test = getImg.texture;
+						Texture2D texture = getImg.texture;
 						// Needs at least four comma-separated ids, since tiles read link[0] to
 						// link[3].
 						string[] link = getLink.Split(new string[] {","}, System.StringSplitOptions.None);
 						// Lower-left tile opens id 2; the top row holds ids 0 and 1.
 						if(numberToshow == 1)
 						{
-							render.sprite = Sprite.Create(test, new Rect(0, 0, test.width / 2, test.height/ 2), new Vector2(0.5f, 0.5f));	
+							render.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width / 2, texture.height/ 2), new Vector2(0.5f, 0.5f));	
 							linkConnect = link[2];
 						}
 						else if(numberToshow == 2)
 						{
-							render.sprite = Sprite.Create(test, new Rect(test.width / 2, 0, test.width / 2, test.height/ 2), new Vector2(0.5f, 0.5f));
+							render.sprite = Sprite.Create(texture, new Rect(texture.width / 2, 0, texture.width / 2, texture.height/ 2), new Vector2(0.5f, 0.5f));
 							linkConnect = link[3];
 						}
 						else if(numberToshow == 3)
 						{
-							render.sprite = Sprite.Create(test, new Rect(0, test.height / 2, test.width / 2, test.height / 2), new Vector2(0.5f, 0.5f));
+							render.sprite = Sprite.Create(texture, new Rect(0, texture.height / 2, texture.width / 2, texture.height / 2), new Vector2(0.5f, 0.5f));
 							linkConnect = link[0];		
 						}
 						else if(numberToshow == 4)
 						{
-							render.sprite = Sprite.Create(test, new Rect(test.width / 2, test.height / 2, test.width / 2, test.height/ 2), new Vector2(0.5f, 0.5f));
+							render.sprite = Sprite.Create(texture, new Rect(texture.width / 2, texture.height / 2, texture.width / 2, texture.height/ 2), new Vector2(0.5f, 0.5f));
 							linkConnect = link[1];	
 						}
 				myColl.enabled = true;				

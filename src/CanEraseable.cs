@@ -116,15 +116,15 @@ public abstract class CanEraseable : MonoBehaviour {
 			// Bounding box of the stroke from "from" to "to", padded by R and clamped so GetPixels
 			// stays inside the texture.
 			var startY = (int)Mathf.Clamp( Mathf.Min(from.y, to.y) - range  , 0f, eraseTex.height);
-			var startX = (int)Mathf.Clamp( Mathf.Min(from.x, to.x) - range, 0f, eraseTex.width);;
+			var startX = (int)Mathf.Clamp( Mathf.Min(from.x, to.x) - range, 0f, eraseTex.width);
 			var endY = Mathf.Clamp( Mathf.Max(from.y, to.y) + range , 0f, eraseTex.height);
 			var endX = Mathf.Clamp( Mathf.Max(from.x, to.x) + range , 0f, eraseTex.width);
 			int width = (int)(endX - startX);
 			int height = (int)(endY - startY);
 
-			float pixelsPerUnit = 30f;
+			float radius = 30f;
 			// The brush radius is always 31 pixels. R only sets the padding and the centre offset.
-			float outerRadius = pixelsPerUnit + 1f;
+			float outerRadius = radius + 1f;
 			float outerRadiusSq = outerRadius * outerRadius;
 
 			// c and data share the layout y * width + x. In fill mode, data holds the cover pixels

@@ -43,12 +43,10 @@ public class GM : MonoBehaviour {
                 particlePool.tag = "Particle";
             }
 
-            Vector3 temp = Main.transform.position;
-            temp = v;
             // An index at or past the end is ignored; with three prefabs, i = 3 spawns nothing.
             if (this.particle.Length > 0 && i < this.particle.Length)
             {
-                GameObject tmp = (GameObject)Instantiate(this.particle[i], temp, Quaternion.identity);
+                GameObject tmp = (GameObject)Instantiate(this.particle[i], v, Quaternion.identity);
                 tmp.transform.parent = particlePool.transform;
             }
         }

@@ -89,11 +89,11 @@ public class LoadAdsInApp : MonoBehaviour
 	
 	public void ParseDataGameEnd()
 	{
-		string[] test = ListDatagameEnd[0].Split(new string[] {"###"}, System.StringSplitOptions.None);			
-		linkIDEnd = test[0];
-		linkImgEnd = test[1];				
+		string[] parts = ListDatagameEnd[0].Split(new string[] {"###"}, System.StringSplitOptions.None);			
+		linkIDEnd = parts[0];
+		linkImgEnd = parts[1];				
 		// Only entry 0 is requested; the empty second item is never fetched.
-		WWW www = new WWW(test[1]);		
+		WWW www = new WWW(parts[1]);		
 		StartCoroutine(WaitForGetImageEnd(www));
 	}
 	
@@ -131,12 +131,12 @@ public class LoadAdsInApp : MonoBehaviour
 	{
 		// Each call advances indexGame, so a second call reads the empty trailing item, and a
 		// third goes past the end.
-		string[] test = ListDatagame[indexGame].Split(new string[] {"###"}, System.StringSplitOptions.None);			
-		linkID = test[0];
-		linkImg = test[1];		
+		string[] parts = ListDatagame[indexGame].Split(new string[] {"###"}, System.StringSplitOptions.None);			
+		linkID = parts[0];
+		linkImg = parts[1];		
 		indexGame++;
 				
-		WWW www = new WWW(test[1]);		
+		WWW www = new WWW(parts[1]);		
 		StartCoroutine(WaitForGetImage(www));
 	}	
 }

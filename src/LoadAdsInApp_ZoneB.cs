@@ -126,16 +126,16 @@ public class LoadAdsInApp_ZoneB : MonoBehaviour
 		
 	}
 	
-	public void ParseDataGame(string aaa)
+	public void ParseDataGame(string imageLink)
 	{		
 		linkID = ListDatagame[indexGame];		
-		if(aaa == "NONE")
+		if(imageLink == "NONE")
 		{			
 			setImage();
 		}			
 		else
 		{
-		  WWW www = new WWW(aaa);		
+		  WWW www = new WWW(imageLink);		
 		  StartCoroutine(WaitForGetImage(www));
 		}
 	}	

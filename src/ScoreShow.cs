@@ -25,28 +25,28 @@ public class ScoreShow : MonoBehaviour {
 
                 int[] DigitList = IntToIntArray(score);
 
-                int inii = DigitList.Length;
+                int digitCount = DigitList.Length;
                 
                 // Never true, since IntToIntArray returns one zero digit for zero.
-                if (inii == 0)
+                if (digitCount == 0)
                 {
                     score1.sprite = null;
                     score2.sprite = null;
                     score3.sprite = null;
                 }
-                if (inii == 1)
+                if (digitCount == 1)
                 {
                     score1.sprite = number[DigitList[0]];
                     score2.sprite = null;
                     score3.sprite = null;
                 }
-                if (inii == 2)
+                if (digitCount == 2)
                 {
                     score1.sprite = number[DigitList[1]];
                     score2.sprite = number[DigitList[0]];
                     score3.sprite = null;
                 }
-                if (inii == 3)
+                if (digitCount == 3)
                 {
                     score1.sprite = number[DigitList[2]];
                     score2.sprite = number[DigitList[1]];
