@@ -9,7 +9,6 @@ public class GM : MonoBehaviour {
     public static GM current;
 
     public GameObject[] particle;
-    Camera Main;
     void Start()
     {
         if (current == null)
@@ -21,7 +20,6 @@ public class GM : MonoBehaviour {
         {
             Destroy(this.gameObject);
         }
-        Main = Camera.main;
     }
 
     /// <summary>
